@@ -144,7 +144,7 @@ namespace ProgressUI
 			// must end with a separator: "C:\flags\" gives "C:\flags\SoftpaqInstallProgress.FLG".
 			string sFilePath = ReadConfig("SoftpaqInstallProgress.FLG") + "SoftpaqInstallProgress.FLG";
 
-			if (sFilePath != "ERROR")
+			if (ReadConfig("SoftpaqInstallProgress.FLG") != "ERROR")
 			{
 				// Check file if existed within the configured time
 				if (fInstallProgressTotalTime <= Convert.ToInt32(ReadConfig("Total_InstallProgress_MAX")))
@@ -255,7 +255,7 @@ namespace ProgressUI
 
 			// Check Softpaq_Exit_Code.FLG file if existed
 			string sFilePath = ReadConfig("Softpaq_Exit_Code.FLG") + "Softpaq_Exit_Code.FLG";
-			if (sFilePath != "ERROR")
+			if (ReadConfig("Softpaq_Exit_Code.FLG") != "ERROR")
 			{
 				// Check file if existed within the configured time
 				if (fExitCodeTotalTime <= Convert.ToInt32(ReadConfig("Total_ExitCode_MAX")))
