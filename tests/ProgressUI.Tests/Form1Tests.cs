@@ -142,7 +142,7 @@ namespace ProgressUI.Tests
 		[Fact]
 		public void ReadConfigSkipsCommentsAndTakesTheFirstMatch()
 		{
-			File.WriteAllLines(Path.Combine(dir, "config", "config.ini"), new[] { ";WindowName\tcomment", "WindowName\tfirst", "WindowName\tsecond" }.Concat(Defaults));
+			WriteConfig(new[] { ";WindowName\tcomment", "WindowName\tfirst", "WindowName\tsecond" }.Concat(Defaults));
 			form = new Form1();
 
 			Assert.Equal("first", form.Text);
@@ -172,7 +172,7 @@ namespace ProgressUI.Tests
 			// Environment.Exit ends the process, so the built program runs as a child and is clicked as a user does.
 			string title = "ProgressUI button test " + Guid.NewGuid().ToString("N");
 			// The progress file is read once, so that no later read can put the progress screen back.
-			File.WriteAllLines(Path.Combine(dir, "config", "config.ini"), new[] { "WindowName\t" + title, "ReadInstallProgressInterval\t60" }.Concat(Defaults));
+			WriteConfig(new[] { "WindowName\t" + title, "ReadInstallProgressInterval\t60" }.Concat(Defaults));
 			// The runner loads a shadow copy of the assemblies: the program and what it needs stay in the output folder.
 			string output = AppDomain.CurrentDomain.BaseDirectory;
 			string stubs = new DirectoryInfo(output).Parent.Parent.Parent.Parent.Parent.FullName + "/stubs";
@@ -219,9 +219,14 @@ namespace ProgressUI.Tests
 			Assert.Equal(shutdownArgs, File.Exists(log) ? File.ReadAllText(log).Trim() : null);
 		}
 
-		private void Open(System.Collections.Generic.IEnumerable<string> config)
+		private void WriteConfig(System.Collections.Generic.IEnumerable<string> config)
 		{
 			File.WriteAllLines(Path.Combine(dir, "config", "config.ini"), config);
+		}
+
+		private void Open(System.Collections.Generic.IEnumerable<string> config)
+		{
+			WriteConfig(config);
 			// A process runs one window: start each with Form1's static flags as a new process has them,
 			// and its timers stopped.
 			ResetStatics();
