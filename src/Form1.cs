@@ -123,9 +123,11 @@ namespace ProgressUI
 		private void SetCheckInstallProgressTimer()
 		{
 			// The config value is in seconds and is converted to milliseconds, so 5 gives 5000 ms.
-			// A due time of 0 fires the first check at once on a thread-pool thread. A missing key
+			// The timer is stored before it starts, since its first callback may dispose it. A due
+			// time of 0 fires the first check at once on a thread-pool thread. A missing key
 			// returns "ERROR" and Convert.ToInt32 throws FormatException.
-			CheckInstallProgressTimer = new System.Threading.Timer(new TimerCallback(CheckInstallProgress), null, 0, Convert.ToInt32(ReadConfig("CheckInstallProgressInterval")) * 1000);
+			CheckInstallProgressTimer = new System.Threading.Timer(new TimerCallback(CheckInstallProgress));
+			CheckInstallProgressTimer.Change(0, Convert.ToInt32(ReadConfig("CheckInstallProgressInterval")) * 1000);
 		}
 
 		/// <summary>
@@ -191,12 +193,13 @@ namespace ProgressUI
 		//timer what read updating progress
 		private void SetReadInstallProgressFileTimer()
 		{
-			ReadInstallProgressFileTimer = new System.Threading.Timer(new TimerCallback(ReadInstallProgressFile), null, 0, Convert.ToInt32(ReadConfig("ReadInstallProgressInterval")) * 1000);
+			ReadInstallProgressFileTimer = new System.Threading.Timer(new TimerCallback(ReadInstallProgressFile));
+			ReadInstallProgressFileTimer.Change(0, Convert.ToInt32(ReadConfig("ReadInstallProgressInterval")) * 1000);
 		}
 
 		/// <summary>
-		/// Called on a thread-pool thread. The progress file must hold a plain integer; empty or
-		/// non-numeric text makes Convert.ToInt32 throw FormatException.
+		/// Called on a thread-pool thread. The progress file must hold a plain integer; a file that
+		/// can't be read yet, or holds empty or non-numeric text, is left for the next tick.
 		/// </summary>
 		private void ReadInstallProgressFile(object o)
 		{
@@ -205,9 +208,19 @@ namespace ProgressUI
 				Console.WriteLine("Read Installing Progress File at {0:HH:mm:ss.fff}", DateTime.Now);
 				// Read file
 				string sFilePath = ReadConfig("SoftpaqInstallProgress.FLG") + "SoftpaqInstallProgress.FLG";
-				string readText = File.ReadAllText(sFilePath);
+				string readText;
+				int iInstallProgress;
+				try
+				{
+					readText = File.ReadAllText(sFilePath);
 
-				int iInstallProgress = Convert.ToInt32(readText);
+					iInstallProgress = Convert.ToInt32(readText);
+				}
+				catch (Exception e) when (e is IOException || e is FormatException)
+				{
+					// The installer is writing the file or has just emptied it: the next tick reads it again.
+					return;
+				}
 				Console.WriteLine("Softpaq install progress is {0}%", iInstallProgress);
 
 				// At 100 only the polling stops, and the bar is left at the last value below 100.
@@ -242,7 +255,8 @@ namespace ProgressUI
 		//timer what check exit code has found
 		private void SetCheckExitCodeTimer()
 		{
-			CheckExitCodeTimer = new System.Threading.Timer(new TimerCallback(CheckExitCode), null, 0, Convert.ToInt32(ReadConfig("CheckExitCodeInterval")) * 1000);
+			CheckExitCodeTimer = new System.Threading.Timer(new TimerCallback(CheckExitCode));
+			CheckExitCodeTimer.Change(0, Convert.ToInt32(ReadConfig("CheckExitCodeInterval")) * 1000);
 		}
 
 		private void CheckExitCode(object o)
@@ -262,6 +276,20 @@ namespace ProgressUI
 				{
 					if (File.Exists(sFilePath))
 					{
+						string readText;
+						int iSoftpaqExitCode;
+						try
+						{
+							readText = File.ReadAllText(sFilePath);
+
+							iSoftpaqExitCode = Convert.ToInt32(readText);
+						}
+						catch (Exception e) when (e is IOException || e is FormatException)
+						{
+							// The installer is writing the file or has just created it empty: the next tick reads it again.
+							return;
+						}
+
 						isExitCodeExist = true;
 						#region Dispose Timer
 						CheckExitCodeTimer.Dispose();
@@ -269,9 +297,6 @@ namespace ProgressUI
 						#endregion
 
 						Console.WriteLine("The Softpaq_Exit_Code.FLG file exist's status is {0}, Start to read Softpaq_Exit_Code.FLG file, the time is {1:HH:mm:ss.fff}", isExitCodeExist, DateTime.Now);
-						string readText = File.ReadAllText(sFilePath);
-
-						int iSoftpaqExitCode = Convert.ToInt32(readText);
 						Console.WriteLine("Softpaq Exit Codes is {0}", iSoftpaqExitCode);
 
 						SetUIStatusMessage(iSoftpaqExitCode);
@@ -310,10 +335,11 @@ namespace ProgressUI
 				this.Invoke(d, new object[] { ipos });
 
 			}
-			else
+			// A progress read still on its way once the exit code is in must not put back the progress screen.
+			else if (!isExitCodeExist)
 			{
 				labelMessage.Text = locRM.GetString("updateProgress");
-				labelDetail.Text = locRM.GetString("updateMinutes").Replace("{0}", ReadConfig("Total_ExitCode_MAX")) + "\n" + locRM.GetString("starttime") + " " + installProgressStartTime.ToShortTimeString() + "\n" + locRM.GetString("elapsedtime") + " " + (DateTime.Now - installProgressStartTime).Minutes + " min";
+				labelDetail.Text = locRM.GetString("updateMinutes").Replace("{0}", ReadConfig("Total_ExitCode_MAX")) + "\n" + locRM.GetString("starttime") + " " + installProgressStartTime.ToShortTimeString() + "\n" + locRM.GetString("elapsedtime") + " " + (int)(DateTime.Now - installProgressStartTime).TotalMinutes + " min";
 				labelPercentage.Text = Convert.ToInt32(ipos) + "%";
 				labelNotice.Text = locRM.GetString("notice");
 
@@ -350,7 +376,7 @@ namespace ProgressUI
 				if (iStatus == 0)
 				{
 					labelMessage.Text = locRM.GetString("complete");
-					labelDetail.Text = locRM.GetString("starttime") + " " + installProgressStartTime.ToShortTimeString() + "\n" + locRM.GetString("elapsedtime") + " " + (DateTime.Now - installProgressStartTime).Minutes + " min";
+					labelDetail.Text = locRM.GetString("starttime") + " " + installProgressStartTime.ToShortTimeString() + "\n" + locRM.GetString("elapsedtime") + " " + (int)(DateTime.Now - installProgressStartTime).TotalMinutes + " min";
 					labelPercentage.Visible = true;
 					labelPercentage.Text = "100%";
 					labelNotice.Visible = false;
@@ -369,7 +395,7 @@ namespace ProgressUI
 				else if (iStatus == 1)
 				{
 					labelMessage.Text = locRM.GetString("failed");
-					labelDetail.Text = locRM.GetString("failed1") + "\n" + locRM.GetString("starttime") + " " + installProgressStartTime.ToShortTimeString() + "\n" + locRM.GetString("elapsedtime") + " " + (DateTime.Now - installProgressStartTime).Minutes + " min";
+					labelDetail.Text = locRM.GetString("failed1") + "\n" + locRM.GetString("starttime") + " " + installProgressStartTime.ToShortTimeString() + "\n" + locRM.GetString("elapsedtime") + " " + (int)(DateTime.Now - installProgressStartTime).TotalMinutes + " min";
 					labelPercentage.Visible = true;
 					labelPercentage.Text = "0%";
 					labelNotice.Visible = false;
@@ -392,7 +418,7 @@ namespace ProgressUI
 				else if (iStatus == 2)
 				{
 					labelMessage.Text = locRM.GetString("complete");
-					labelDetail.Text = locRM.GetString("complete2") + "\n" + locRM.GetString("starttime") + " " + installProgressStartTime.ToShortTimeString() + "\n" + locRM.GetString("elapsedtime") + " " + (DateTime.Now - installProgressStartTime).Minutes + " min";
+					labelDetail.Text = locRM.GetString("complete2") + "\n" + locRM.GetString("starttime") + " " + installProgressStartTime.ToShortTimeString() + "\n" + locRM.GetString("elapsedtime") + " " + (int)(DateTime.Now - installProgressStartTime).TotalMinutes + " min";
 					labelPercentage.Visible = true;
 					labelPercentage.Text = "100%";
 					labelNotice.Visible = false;
@@ -417,7 +443,7 @@ namespace ProgressUI
 				{
 
 					labelMessage.Text = locRM.GetString("complete");
-					labelDetail.Text = locRM.GetString("complete3") + "\n" + locRM.GetString("starttime") + " " + installProgressStartTime.ToShortTimeString() + "\n" + locRM.GetString("elapsedtime") + " " + (DateTime.Now - installProgressStartTime).Minutes + " min";
+					labelDetail.Text = locRM.GetString("complete3") + "\n" + locRM.GetString("starttime") + " " + installProgressStartTime.ToShortTimeString() + "\n" + locRM.GetString("elapsedtime") + " " + (int)(DateTime.Now - installProgressStartTime).TotalMinutes + " min";
 					labelPercentage.Visible = true;
 					labelPercentage.Text = "100%";
 					labelNotice.Visible = false;
@@ -441,7 +467,7 @@ namespace ProgressUI
 				{
 
 					labelMessage.Text = locRM.GetString("failed");
-					labelDetail.Text = locRM.GetString("complete3") + "\n" + locRM.GetString("starttime") + " " + installProgressStartTime.ToShortTimeString() + "\n" + locRM.GetString("elapsedtime") + " " + (DateTime.Now - installProgressStartTime).Minutes + " min";
+					labelDetail.Text = locRM.GetString("complete3") + "\n" + locRM.GetString("starttime") + " " + installProgressStartTime.ToShortTimeString() + "\n" + locRM.GetString("elapsedtime") + " " + (int)(DateTime.Now - installProgressStartTime).TotalMinutes + " min";
 					labelPercentage.Visible = true;
 					labelPercentage.Text = "0%";
 					labelNotice.Visible = false;
@@ -465,7 +491,7 @@ namespace ProgressUI
 				{
 
 					labelMessage.Text = locRM.GetString("failed9996");
-					labelDetail.Text = locRM.GetString("starttime") + " " + installProgressStartTime.ToShortTimeString() + "\n" + locRM.GetString("elapsedtime") + " " + (DateTime.Now - installProgressStartTime).Minutes + " min";
+					labelDetail.Text = locRM.GetString("starttime") + " " + installProgressStartTime.ToShortTimeString() + "\n" + locRM.GetString("elapsedtime") + " " + (int)(DateTime.Now - installProgressStartTime).TotalMinutes + " min";
 					labelPercentage.Visible = true;
 					labelPercentage.Text = "0%";
 					labelNotice.Visible = false;
@@ -484,7 +510,7 @@ namespace ProgressUI
 				else if ((iStatus == 9997) || (iStatus == 9998))
 				{
 					labelMessage.Text = locRM.GetString("failed9997");
-					labelDetail.Text = locRM.GetString("starttime") + " " + installProgressStartTime.ToShortTimeString() + "\n" + locRM.GetString("elapsedtime") + " " + (DateTime.Now - installProgressStartTime).Minutes + " min";
+					labelDetail.Text = locRM.GetString("starttime") + " " + installProgressStartTime.ToShortTimeString() + "\n" + locRM.GetString("elapsedtime") + " " + (int)(DateTime.Now - installProgressStartTime).TotalMinutes + " min";
 					labelPercentage.Visible = true;
 					labelPercentage.Text = "0%";
 					labelNotice.Visible = false;
@@ -509,7 +535,7 @@ namespace ProgressUI
 					labelDetail.Visible = false;
 
 					textBox1.Visible = true;
-					textBox1.Text = locRM.GetString("starttime") + " " + installProgressStartTime.ToShortTimeString() + "\r\n" + locRM.GetString("elapsedtime") + " " + (DateTime.Now - installProgressStartTime).Minutes + " min\r\n\r\n" + locRM.GetString("troubleshooting") + "\r\n * " + locRM.GetString("troubleshooting1") + "\r\n * " + locRM.GetString("troubleshooting2") + "\r\n * " + locRM.GetString("failed6") + "\r\n          IXVEVO Recovery Manager (rebecca.exe)\r\n          IXVEVO Software Setup (HPSoftwareSetup.exe)\r\n          IXVEVO Support Assistant (HPSF.exe)";
+					textBox1.Text = locRM.GetString("starttime") + " " + installProgressStartTime.ToShortTimeString() + "\r\n" + locRM.GetString("elapsedtime") + " " + (int)(DateTime.Now - installProgressStartTime).TotalMinutes + " min\r\n\r\n" + locRM.GetString("troubleshooting") + "\r\n * " + locRM.GetString("troubleshooting1") + "\r\n * " + locRM.GetString("troubleshooting2") + "\r\n * " + locRM.GetString("failed6") + "\r\n          IXVEVO Recovery Manager (rebecca.exe)\r\n          IXVEVO Software Setup (HPSoftwareSetup.exe)\r\n          IXVEVO Support Assistant (HPSF.exe)";
 
 					labelPercentage.Visible = false;
 					labelNotice.Visible = false;
@@ -528,7 +554,7 @@ namespace ProgressUI
 				{
 
 					labelMessage.Text = locRM.GetString("failed9999") + " " + ipos;
-					labelDetail.Text = locRM.GetString("starttime") + " " + installProgressStartTime.ToShortTimeString() + "\n" + locRM.GetString("elapsedtime") + " " + (DateTime.Now - installProgressStartTime).Minutes + " min";
+					labelDetail.Text = locRM.GetString("starttime") + " " + installProgressStartTime.ToShortTimeString() + "\n" + locRM.GetString("elapsedtime") + " " + (int)(DateTime.Now - installProgressStartTime).TotalMinutes + " min";
 					labelPercentage.Visible = true;
 					labelPercentage.Text = "0%";
 					labelNotice.Visible = false;

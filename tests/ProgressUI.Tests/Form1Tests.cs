@@ -24,9 +24,8 @@ namespace ProgressUI.Tests
 			"Softpaq_Exit_Code.FLG\t.\\",
 		};
 
-		// The code disposes a timer from its own first callback, which can run before the timer is
-		// stored in its field: a window starts with this stopped timer there, so that the dispose
-		// is harmless and the next tick acts again, and a test waits for the real one to be stored.
+		// A window starts with this stopped timer in each timer field, so that a test can wait for the
+		// real one to be stored.
 		private static readonly System.Threading.Timer Stopped = new System.Threading.Timer(o => { });
 
 		private static readonly ResourceManager Resources = new ResourceManager("ProgressUI.Properties.Resource", typeof(Form1).Assembly);
@@ -89,6 +88,12 @@ namespace ProgressUI.Tests
 				WaitFor(() => Get<Label>("labelPercentage").Text == percent + "%");
 				Assert.Equal(percent, Get<ProgressBar>("progressBar1").Value);
 			}
+
+			// The installer has emptied the file to write it again: the next read takes the new value.
+			WriteFlag("SoftpaqInstallProgress.FLG", "");
+			Thread.Sleep(1500);
+			WriteFlag("SoftpaqInstallProgress.FLG", "90");
+			WaitFor(() => Get<Label>("labelPercentage").Text == "90%");
 		}
 
 		[Theory]
@@ -106,6 +111,9 @@ namespace ProgressUI.Tests
 			Open(Defaults);
 			StartInstall();
 			Started("CheckExitCodeTimer");
+			// The installer has created the file and not yet written the code in it.
+			WriteFlag("Softpaq_Exit_Code.FLG", "");
+			Thread.Sleep(1500);
 			WriteFlag("Softpaq_Exit_Code.FLG", code.ToString());
 
 			WaitFor(() => Get<Label>("labelMessage").Text != R("updateProgress"));
