@@ -92,13 +92,13 @@ namespace ProgressUI
 
 		}
 
-		private void button1_Click(object sender, EventArgs e)
+		private void butCancel_Click(object sender, EventArgs e)
 		{
 			// Environment.Exit ends the process at once, without raising FormClosing.
 			Environment.Exit(0);
 		}
 
-		private void button2_Click(object sender, EventArgs e)
+		private void butRestart_Click(object sender, EventArgs e)
 		{
 			//restart the pc
 			Process.Start("shutdown.exe", "-r -t 0");
@@ -107,14 +107,14 @@ namespace ProgressUI
 			Environment.Exit(0);
 		}
 
-		private void button3_Click(object sender, EventArgs e)
+		private void butShutdown_Click(object sender, EventArgs e)
 		{
 			//shutdown the pc
 			Process.Start("shutdown.exe", "-s -t 0");
 			Environment.Exit(0);
 		}
 
-		private void button4_Click(object sender, EventArgs e)
+		private void butClose_Click(object sender, EventArgs e)
 		{
 			//close and exit the program
 			Environment.Exit(0);

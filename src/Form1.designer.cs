@@ -78,7 +78,7 @@ namespace ProgressUI
 			this.butCancel.TabIndex = 0;
 			this.butCancel.Text = "C";
 			this.butCancel.UseVisualStyleBackColor = false;
-			this.butCancel.Click += new System.EventHandler(this.button1_Click);
+			this.butCancel.Click += new System.EventHandler(this.butCancel_Click);
 			// 
 			// butRestart
 			// 
@@ -92,7 +92,7 @@ namespace ProgressUI
 			this.butRestart.Size = new System.Drawing.Size(104, 32);
 			this.butRestart.TabIndex = 1;
 			this.butRestart.Text = "Restart";
-			this.butRestart.Click += new System.EventHandler(this.button2_Click);
+			this.butRestart.Click += new System.EventHandler(this.butRestart_Click);
 			// 
 			// progressBar1
 			// 
@@ -157,7 +157,7 @@ namespace ProgressUI
 			this.butShutdown.Size = new System.Drawing.Size(104, 32);
 			this.butShutdown.TabIndex = 14;
 			this.butShutdown.Text = "Shutdown";
-			this.butShutdown.Click += new System.EventHandler(this.button3_Click);
+			this.butShutdown.Click += new System.EventHandler(this.butShutdown_Click);
 			// 
 			// butClose
 			// 
@@ -171,7 +171,7 @@ namespace ProgressUI
 			this.butClose.Size = new System.Drawing.Size(104, 32);
 			this.butClose.TabIndex = 15;
 			this.butClose.Text = "Exit";
-			this.butClose.Click += new System.EventHandler(this.button4_Click);
+			this.butClose.Click += new System.EventHandler(this.butClose_Click);
 			// 
 			// pictureBox1
 			// 
