@@ -340,13 +340,13 @@ namespace ProgressUI
 			{
 				labelMessage.Text = locRM.GetString("updateProgress");
 				labelDetail.Text = locRM.GetString("updateMinutes").Replace("{0}", ReadConfig("Total_ExitCode_MAX")) + "\n" + locRM.GetString("starttime") + " " + installProgressStartTime.ToShortTimeString() + "\n" + locRM.GetString("elapsedtime") + " " + (int)(DateTime.Now - installProgressStartTime).TotalMinutes + " min";
-				labelPercentage.Text = Convert.ToInt32(ipos) + "%";
+				labelPercentage.Text = ipos + "%";
 				labelNotice.Text = locRM.GetString("notice");
 
 				textBox1.Visible = false;
 				// ProgressBar.Value throws ArgumentOutOfRangeException outside Minimum..Maximum
 				// (0..100 by default), so the progress file must stay in that range.
-				progressBar1.Value = Convert.ToInt32(ipos);
+				progressBar1.Value = ipos;
 
 				butCancel.Visible = false;
 				butRestart.Visible = false;
@@ -358,21 +358,18 @@ namespace ProgressUI
 		}
 
 		//Update UI elements with the exit code status
-		private void SetUIStatusMessage(int ipos)
+		private void SetUIStatusMessage(int iStatus)
 		{
 			if (this.InvokeRequired)
 			{
 
 				SetUIStatus d = new SetUIStatus(SetUIStatusMessage);
 
-				this.Invoke(d, new object[] { ipos });
+				this.Invoke(d, new object[] { iStatus });
 
 			}
 			else
 			{
-				int iStatus = Convert.ToInt32(ipos);
-
-
 				if (iStatus == 0)
 				{
 					labelMessage.Text = locRM.GetString("complete");
@@ -553,7 +550,7 @@ namespace ProgressUI
 				else
 				{
 
-					labelMessage.Text = locRM.GetString("failed9999") + " " + ipos;
+					labelMessage.Text = locRM.GetString("failed9999") + " " + iStatus;
 					labelDetail.Text = locRM.GetString("starttime") + " " + installProgressStartTime.ToShortTimeString() + "\n" + locRM.GetString("elapsedtime") + " " + (int)(DateTime.Now - installProgressStartTime).TotalMinutes + " min";
 					labelPercentage.Visible = true;
 					labelPercentage.Text = "0%";

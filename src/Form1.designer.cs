@@ -264,7 +264,7 @@ namespace ProgressUI
 
 		private delegate void SetInstallProgress(int ipos);
 
-		private delegate void SetUIStatus(int ipos);
+		private delegate void SetUIStatus(int iStatus);
 
 		private DateTime installProgressStartTime = new DateTime(0);
 		private DateTime installProgressEndTime = new DateTime(0);
