@@ -208,11 +208,10 @@ namespace ProgressUI
 				Console.WriteLine("Read Installing Progress File at {0:HH:mm:ss.fff}", DateTime.Now);
 				// Read file
 				string sFilePath = ReadConfig("SoftpaqInstallProgress.FLG") + "SoftpaqInstallProgress.FLG";
-				string readText;
 				int iInstallProgress;
 				try
 				{
-					readText = File.ReadAllText(sFilePath);
+					string readText = File.ReadAllText(sFilePath);
 
 					iInstallProgress = Convert.ToInt32(readText);
 				}
@@ -276,11 +275,10 @@ namespace ProgressUI
 				{
 					if (File.Exists(sFilePath))
 					{
-						string readText;
 						int iSoftpaqExitCode;
 						try
 						{
-							readText = File.ReadAllText(sFilePath);
+							string readText = File.ReadAllText(sFilePath);
 
 							iSoftpaqExitCode = Convert.ToInt32(readText);
 						}
