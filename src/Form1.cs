@@ -208,16 +208,8 @@ namespace ProgressUI
 				Console.WriteLine("Read Installing Progress File at {0:HH:mm:ss.fff}", DateTime.Now);
 				// Read file
 				string sFilePath = ReadConfig("SoftpaqInstallProgress.FLG") + "SoftpaqInstallProgress.FLG";
-				int iInstallProgress;
-				try
+				if (!TryReadFlagFile(sFilePath, out int iInstallProgress))
 				{
-					string readText = File.ReadAllText(sFilePath);
-
-					iInstallProgress = Convert.ToInt32(readText);
-				}
-				catch (Exception e) when (e is IOException || e is FormatException)
-				{
-					// The installer is writing the file or has just emptied it: the next tick reads it again.
 					return;
 				}
 				Console.WriteLine("Softpaq install progress is {0}%", iInstallProgress);
@@ -275,16 +267,8 @@ namespace ProgressUI
 				{
 					if (File.Exists(sFilePath))
 					{
-						int iSoftpaqExitCode;
-						try
+						if (!TryReadFlagFile(sFilePath, out int iSoftpaqExitCode))
 						{
-							string readText = File.ReadAllText(sFilePath);
-
-							iSoftpaqExitCode = Convert.ToInt32(readText);
-						}
-						catch (Exception e) when (e is IOException || e is FormatException)
-						{
-							// The installer is writing the file or has just created it empty: the next tick reads it again.
 							return;
 						}
 
@@ -564,6 +548,26 @@ namespace ProgressUI
 					butClose.Enabled = true;
 					butClose.BackColor = ColorTranslator.FromHtml("#0096d6");
 				}
+			}
+		}
+
+		/// <summary>
+		/// Reads the whole number in a flag file. Returns false while the installer is writing the
+		/// file or has just created or emptied it, so that the next tick reads it again.
+		/// </summary>
+		private bool TryReadFlagFile(string sFilePath, out int iValue)
+		{
+			iValue = 0;
+			try
+			{
+				string readText = File.ReadAllText(sFilePath);
+
+				iValue = Convert.ToInt32(readText);
+				return true;
+			}
+			catch (Exception e) when (e is IOException || e is FormatException)
+			{
+				return false;
 			}
 		}
 
